@@ -1,0 +1,59 @@
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+/// <summary>
+/// Builds a level's scene on the engine's stand-in, with the objects and fields the scripts use, then
+/// sends Awake and then Start to every object, as the engine does when the level loads.
+/// </summary>
+public static class Scene
+{
+    public static void Build(int level, int customers)
+    {
+        GameObject.LoadScene();
+        Singleton<GameController>.Instance.SelectedLevel = level;
+        Add<GameManager>().totalCustomers = customers;
+        Add<UIManager>();
+        Add<VehicleSelection>();
+        PositionManager positions = Add<PositionManager>();
+        positions.Customer_PositionList = Objects("Customer spot", 10, true).Select(o => o.transform).ToArray();
+        positions.Car_PositionList = Objects("Car spot", 3, true).Select(o => o.transform).ToArray();
+        positions.CustomerDestination_PositionList = Objects("Destination", 4, false).Select(o => o.transform).ToArray();
+        positions.CustomerDestination_Building_List = Objects("Building", 4, false);
+        BoxesController boxes = Add<BoxesController>();
+        GameObject truck = new GameObject("Truck");
+        truck.transform.parent = boxes.transform;
+        boxes.ListOfAssets = Objects("Asset panel", 2, false);
+        boxes.totalAssetList = Objects("Box", 10, false);
+        foreach (GameObject box in boxes.totalAssetList)
+        {
+            box.transform.parent = truck.transform;
+            box.AddComponent<Renderer>();
+            box.AddComponent<Box>();
+        }
+        boxes.boxMaterial = new[] { "Red", "Blue", "Green" }.Select(n => new Material { name = n }).ToArray();
+        Add<CarControllerV2>();
+        SoundController sound = Add<SoundController>();
+        sound.gameObject.AddComponent<AudioSource>();
+        foreach (FieldInfo clip in typeof(SoundController).GetFields().Where(f => f.FieldType == typeof(AudioClip)))
+        {
+            clip.SetValue(sound, new AudioClip { name = clip.Name });
+        }
+        foreach (string message in new[] { "Awake", "Start" })
+        {
+            foreach (GameObject o in GameObject.scene.ToArray())
+            {
+                o.SendMessage(message);
+            }
+        }
+    }
+
+    static T Add<T>() where T : Component => new GameObject(typeof(T).Name).AddComponent<T>();
+
+    static GameObject[] Objects(string name, int count, bool active) => Enumerable.Range(0, count).Select(i =>
+    {
+        GameObject o = new GameObject(name + " " + i);
+        o.SetActive(active);
+        return o;
+    }).ToArray();
+}

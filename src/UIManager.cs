@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class UIManager : MonoBehaviour
+{
+    void Awake()
+    {
+        Singleton<Ref_Controller>.Instance.uiManager_Ref = this;
+    }
+}
