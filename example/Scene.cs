@@ -4,13 +4,14 @@ using UnityEngine;
 
 /// <summary>
 /// Builds a level's scene on the engine's stand-in, with the objects and fields the scripts use, then
-/// sends Awake and then Start to every object, as the engine does when the level loads.
+/// sends Awake and then Start to each new object, as the engine does when the level loads.
 /// </summary>
 public static class Scene
 {
     public static void Build(int level, int customers)
     {
         GameObject.LoadScene();
+        GameObject[] kept = GameObject.scene.ToArray();
         Singleton<GameController>.Instance.SelectedLevel = level;
         Add<GameManager>().totalCustomers = customers;
         Add<UIManager>();
@@ -41,7 +42,7 @@ public static class Scene
         }
         foreach (string message in new[] { "Awake", "Start" })
         {
-            foreach (GameObject o in GameObject.scene.ToArray())
+            foreach (GameObject o in GameObject.scene.Except(kept).ToArray())
             {
                 o.SendMessage(message);
             }

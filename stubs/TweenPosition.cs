@@ -1,5 +1,4 @@
-// Stand-in for NGUI's TweenPosition, which cannot be had here: only PlayReverse, which prints that the
-// tween now plays in reverse.
+// Stand-in for NGUI's TweenPosition, which cannot be had here: PlayReverse prints that it plays.
 using UnityEngine;
 
 public class TweenPosition : MonoBehaviour

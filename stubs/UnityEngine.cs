@@ -50,14 +50,14 @@ public class Behaviour : Component
 public class MonoBehaviour : Behaviour
 {
     public static void print(object message) => Console.WriteLine(message);
-    public void Invoke(string methodName, float time) => Time.pending.Add((Time.now + time, this, methodName));
+    public void Invoke(string methodName, float time) => Time.pending.Add((Time.now + time, gameObject, methodName));
 }
 
 public sealed class GameObject : Object
 {
     // Host: the objects of the scene, in the order they were made.
-    public static readonly List<GameObject> scene = new List<GameObject>();
-    readonly List<Component> components = new List<Component>();
+    public static readonly List<GameObject> scene = new();
+    readonly List<Component> components = new();
     public string tag;
     public bool activeSelf { get; private set; } = true;
     public Transform transform { get; }
@@ -84,13 +84,9 @@ public sealed class GameObject : Object
     {
         foreach (Component component in components.ToArray())
         {
-            Call(component, methodName, value);
+            MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            method?.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value });
         }
-    }
-    internal static void Call(Component component, string methodName, object value)
-    {
-        MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-        method?.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value });
     }
 }
 
@@ -127,7 +123,7 @@ public class AudioSource : Behaviour
 
 public static class Random
 {
-    static readonly System.Random random = new System.Random();
+    static readonly System.Random random = new();
     public static int Range(int min, int max) => random.Next(min, max);
 }
 
@@ -135,7 +131,7 @@ public static class Time
 {
     public static float timeScale = 1;
     internal static float now;
-    internal static readonly List<(float due, MonoBehaviour target, string method)> pending = new List<(float, MonoBehaviour, string)>();
+    internal static readonly List<(float due, GameObject target, string method)> pending = new();
 
     // Host: moves time on, running in turn each Invoke that falls due.
     public static void Advance(float seconds)
@@ -146,10 +142,7 @@ public static class Time
             var next = pending.OrderBy(p => p.due).First();
             pending.Remove(next);
             now = next.due;
-            if (!next.target.gameObject.destroyed)
-            {
-                GameObject.Call(next.target, next.method, null);
-            }
+            next.target.SendMessage(next.method);
         }
         now = end;
     }
