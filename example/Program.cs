@@ -21,11 +21,7 @@ Console.WriteLine($"Arrow: {positions.StartingPointArrow()}; car at {positions.G
 Console.WriteLine($"Car starts with tilt {car.useAccelerometerForSteer}, wheel {car.steeringWheelControl}");
 
 int before = boxes.GetRemainingBox();
-Collision road = new Collision { gameObject = new GameObject("Road") { tag = "Road" } };
-for (int i = 0; i < 51; i++)
-{
-    shown[0].SendMessage("OnCollisionStay", road);
-}
+Scene.Touch(shown[0], "Road", 51);
 Console.WriteLine($"{shown[0]} on the road 51 steps: boxes left {before} -> {boxes.GetRemainingBox()}, shown: {shown[0].activeSelf}");
 
 car.enabled = false;

@@ -49,6 +49,18 @@ public static class Scene
         }
     }
 
+    /// <summary>
+    /// Delivers that many contact steps with an object of that tag, as the engine does while they touch.
+    /// </summary>
+    public static void Touch(GameObject box, string tag, int steps)
+    {
+        Collision contact = new Collision { gameObject = new GameObject(tag) { tag = tag } };
+        for (int i = 0; i < steps; i++)
+        {
+            box.SendMessage("OnCollisionStay", contact);
+        }
+    }
+
     static T Add<T>() where T : Component => new GameObject(typeof(T).Name).AddComponent<T>();
 
     static GameObject[] Objects(string name, int count, bool active) => Enumerable.Range(0, count).Select(i =>

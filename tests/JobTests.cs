@@ -20,15 +20,6 @@ public class JobTests
         Console.SetOut(log);
     }
 
-    static void Touch(GameObject box, string tag, int steps)
-    {
-        Collision contact = new Collision { gameObject = new GameObject(tag) { tag = tag } };
-        for (int i = 0; i < steps; i++)
-        {
-            box.SendMessage("OnCollisionStay", contact);
-        }
-    }
-
     [Fact]
     public void LevelEnablesItsBoxesInOneMaterial()
     {
@@ -44,7 +35,7 @@ public class JobTests
     public void BoxOnTheRoadIsLost()
     {
         Scene.Build(1, 1);
-        Touch(Boxes.totalAssetList[0], "Road", 51);
+        Scene.Touch(Boxes.totalAssetList[0], "Road", 51);
         Assert.False(Boxes.totalAssetList[0].activeSelf);
         Assert.Equal(2, Boxes.GetRemainingBox());
     }
@@ -54,11 +45,11 @@ public class JobTests
     {
         Scene.Build(1, 1);
         GameObject box = Boxes.totalAssetList[0];
-        Touch(box, "Player", 100);
-        Touch(box, "Road", 25);
-        Touch(box, "Terrain", 25);
+        Scene.Touch(box, "Player", 100);
+        Scene.Touch(box, "Road", 25);
+        Scene.Touch(box, "Terrain", 25);
         Assert.True(box.activeSelf);
-        Touch(box, "Terrain", 60);
+        Scene.Touch(box, "Terrain", 60);
         Assert.Equal(2, Boxes.GetRemainingBox());
         for (int i = 0; i < 3; i++)
         {
