@@ -1,5 +1,4 @@
 // Plays the engine's part for one level: builds its scene, runs each job once and prints what came of it.
-// dotnet run --project example -- LEVEL [CUSTOMERS] [Buttons|Steering|Tilt]
 using System;
 using System.Linq;
 using UnityEngine;

@@ -2,10 +2,8 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
-/// <summary>
-/// Builds a level's scene on the engine's stand-in, with the objects and fields the scripts use, then
-/// sends Awake and then Start to each new object, as the engine does when the level loads.
-/// </summary>
+// Builds a level's scene on the engine's stand-in, with the objects and fields the scripts use, then
+// sends Awake and then Start to each new object, as the engine does when the level loads.
 public static class Scene
 {
     public static void Build(int level, int customers)
@@ -49,9 +47,7 @@ public static class Scene
         }
     }
 
-    /// <summary>
-    /// Delivers that many contact steps with an object of that tag, as the engine does while they touch.
-    /// </summary>
+    // Delivers that many contact steps with an object of that tag, as the engine does while they touch.
     public static void Touch(GameObject box, string tag, int steps)
     {
         Collision contact = new Collision { gameObject = new GameObject(tag) { tag = tag } };

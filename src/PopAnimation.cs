@@ -1,12 +1,14 @@
 using UnityEngine;
+using System.Collections;
 
 public class PopAnimation : MonoBehaviour
 {
-    void Start()
+    IEnumerator Start()
     {
-        // After 4 seconds the tween reverses and time resumes. The object is destroyed 2 seconds
+        // After 4 real seconds the tween reverses and time resumes. The object is destroyed 2 seconds
         // after that.
-        Invoke("PlaySecondAnimation", 4);
+        yield return new WaitForSecondsRealtime(4);
+        PlaySecondAnimation();
     }
 
     public void PlaySecondAnimation()

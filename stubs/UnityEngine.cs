@@ -1,6 +1,6 @@
-// Stand-in for the Unity engine, which cannot run here: the members the scripts call, and the host's side
-// with which the example and the tests play the engine's part. AudioSource prints what it plays.
+// Stand-in for the Unity engine, which cannot run here: the members the scripts call, and the host's side.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -37,7 +37,6 @@ public class Component : Object
 {
     public GameObject gameObject { get; internal set; }
     public Transform transform => gameObject.transform;
-    public Renderer renderer => gameObject.renderer;
     public AudioSource audio => GetComponent<AudioSource>();
     public T GetComponent<T>() => gameObject.GetComponent<T>();
 }
@@ -50,7 +49,7 @@ public class Behaviour : Component
 public class MonoBehaviour : Behaviour
 {
     public static void print(object message) => Console.WriteLine(message);
-    public void Invoke(string methodName, float time) => Time.pending.Add((Time.now + time, gameObject, methodName));
+    public void Invoke(string methodName, float time) => Time.pending.Add((Time.scaled + time, false, () => gameObject.SendMessage(methodName)));
 }
 
 public sealed class GameObject : Object
@@ -79,13 +78,16 @@ public sealed class GameObject : Object
         return component;
     }
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-    // Host: calls the method on each component that has it, private ones too.
+    // Host: calls the method on each component that has it, private ones too, and runs a coroutine it returns.
     public void SendMessage(string methodName, object value = null)
     {
         foreach (Component component in components.ToArray())
         {
             MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            method?.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value });
+            if (method?.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value }) is IEnumerator routine)
+            {
+                Time.Resume(routine);
+            }
         }
     }
 }
@@ -130,23 +132,34 @@ public static class Random
 public static class Time
 {
     public static float timeScale = 1;
-    internal static float now;
-    internal static readonly List<(float due, GameObject target, string method)> pending = new();
+    internal static float now, scaled;
+    internal static readonly List<(float due, bool real, Action run)> pending = new();
 
-    // Host: moves time on, running in turn each Invoke that falls due.
-    public static void Advance(float seconds)
+    // Host: moves real time on a second at a time, game time by timeScale, running each call that falls due.
+    public static void Advance(int seconds)
     {
-        float end = now + seconds;
-        while (pending.Any(p => p.due <= end))
+        for (int i = 0; i < seconds; i++)
         {
-            var next = pending.OrderBy(p => p.due).First();
-            pending.Remove(next);
-            now = next.due;
-            next.target.SendMessage(next.method);
+            now++;
+            scaled += timeScale;
+            foreach (var p in pending.Where(p => p.due <= (p.real ? now : scaled)).ToArray())
+            {
+                pending.Remove(p);
+                p.run();
+            }
         }
-        now = end;
+    }
+    // Host: runs a coroutine on to its next wait.
+    internal static void Resume(IEnumerator routine)
+    {
+        if (routine.MoveNext())
+        {
+            pending.Add((now + ((WaitForSecondsRealtime)routine.Current).seconds, true, () => Resume(routine)));
+        }
     }
 }
+
+public record WaitForSecondsRealtime(float seconds);
 
 // Kept in playerprefs.txt in the working folder, a line "key=value" each.
 public static class PlayerPrefs
