@@ -5,7 +5,7 @@ public class PositionManager : MonoBehaviour
     public Transform[] Customer_PositionList, Car_PositionList, CustomerDestination_PositionList;
     public GameObject[] CustomerDestination_Building_List;
     
-    int number;
+    int carPositionNo;
 
     int[] Cus_Pos_Reserve, Car_Pos_Reserve;
     int[] Index = { 0, 1, 2, 3, 4, 5, 6 };
@@ -59,12 +59,12 @@ public class PositionManager : MonoBehaviour
         int randomNo = Random.Range(0, Car_PositionList.Length);
         print("Car Position " + randomNo);
         // Kept so StartingPointArrow reports the spot chosen last. It is 0 until the first call.
-        number = randomNo;
+        carPositionNo = randomNo;
         return Car_PositionList[randomNo];
     }
     public int StartingPointArrow()
     {
-        return number;
+        return carPositionNo;
     }
     
     public void GetCustomerDestinationPos()
