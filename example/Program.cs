@@ -1,4 +1,4 @@
-// Plays the engine's part for one level: builds its scene, runs each job once and prints what came of it.
+// Plays the engine's part for one level: builds its scene, tries each feature once and prints the outcome.
 using System;
 using System.Linq;
 using UnityEngine;

@@ -8,13 +8,13 @@ using Object = UnityEngine.Object;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test builds a level's scene as the example does, with no saved settings.
-public class JobTests
+public class GameTests
 {
     readonly StringWriter log = new StringWriter();
     static BoxesController Boxes => Singleton<Ref_Controller>.Instance.boxesController_Ref;
     static PositionManager Positions => Singleton<Ref_Controller>.Instance.positionManager_Ref;
 
-    public JobTests()
+    public GameTests()
     {
         File.Delete("playerprefs.txt");
         Console.SetOut(log);
